@@ -11,7 +11,7 @@ namespace pi
 			// Length is preset so digits can be written by index as held nines resolve.
 			sb.Length = numdigits + 1; // 1 for the rounded up digit!!
 
-			int n = 10 * numdigits / 3;
+			int n = 10 * numdigits / 3 + 1;
 			int[] a = new int[n];
 			int j;
 			for (j = 0; j < a.Length; j++)
@@ -57,8 +57,10 @@ namespace pi
 					nines = 0;
 				}
 			}
-			// handle unknown predigit
+			// handle unknown predigit and the nines held after it
 			sb[pos] = (char)(predigit + '0');
+			for (int s = 1; s <= nines; s++)
+				sb[pos + s] = '9';
 
 			return sb.ToString();
 		}
